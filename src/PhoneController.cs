@@ -37,12 +37,13 @@ public class PhoneController : MonoBehaviour
 
     public void writeResponse(bool yes)
     {
-        
+        writtenYes = yes;
+        writtenNo = !yes;
     }
 
     public void sendResponse()
     {
-        
+        sent = true;
     }
 
     public void closeCellPhone()

@@ -41,11 +41,10 @@ public class wordController : MonoBehaviour
     {
         Vector2 pos = new Vector2(_transform.position.x, _transform.position.y);
 
-        // Turning only happens within epsilon of an end; a step per physics tick larger than
-        // epsilon can skip past the end without reversing.
+        // Turns once the word reaches or passes the end it is heading for.
         if (direction == -1)
         {
-            if (Mathf.Abs(_transform.anchoredPosition.y-endingPoint.y)<epsilon)
+            if (_transform.anchoredPosition.y <= endingPoint.y)
             {
                 direction *= -1;
             }
@@ -53,7 +52,7 @@ public class wordController : MonoBehaviour
 
         if (direction == 1)
         {
-            if (Mathf.Abs(_transform.anchoredPosition.y - startingPoint.y) < epsilon)
+            if (_transform.anchoredPosition.y >= startingPoint.y)
             {
                 direction *= -1;
             }
