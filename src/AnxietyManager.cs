@@ -41,6 +41,8 @@ public class AnxietyManager : MonoBehaviour
             {
                 animatingEnd = false;
                 SceneManager.LoadScene(0);
+                // The menu is loading, so the level is not checked for a loss.
+                return;
             }
             // Linear ramp: from 40 to 150 over 2 s, at 1 s the level is 95.
             anxietyLevel = (int)(startingEndAnxiety * (1-endAnimationTimer / endAnimationDuration) + endAnxiety * (endAnimationTimer / endAnimationDuration));

@@ -91,6 +91,8 @@ public class cutsceneScript : MonoBehaviour
     /// </summary>
     public void startCutscene()
     {
+        // Each run starts from the first line.
+        currentIndex = 0;
         // Invoke throws if no listener has subscribed yet, so listeners must have run Start before
         // a RunOnStart cutscene fires.
         GameManager.ChangeState.Invoke(true);
@@ -107,6 +109,8 @@ public class cutsceneScript : MonoBehaviour
             cutsceneWhiteText.text = CutsceneMonologue[currentIndex];
             cutsceneWhiteText.gameObject.transform.parent.gameObject.SetActive(true);
         }
+        if(anxietyToAdd.Count > currentIndex)
+        AM.addOtherAnxiety(anxietyToAdd[currentIndex]);
         currentIndex++;
         // A positive timer blocks X for that many seconds before the first advance.
         if (timer > 0)
@@ -116,6 +120,13 @@ public class cutsceneScript : MonoBehaviour
         else
         {
             active = true;
+        }
+        // An audio first line plays and locks input for five seconds, as in proceed.
+        if(PlayAudio.Count > 0 && PlayAudio[0]){
+            audioSource.Play();
+            active = false;
+            StartCoroutine(PlayAfterTime(5));
+            UIText.text = "Listen";
         }
     }
 
@@ -139,7 +150,7 @@ public class cutsceneScript : MonoBehaviour
         foreach(GameObject G in toDesactivateOnEnd) G.SetActive(false);
         if (endingCutscene) AM.animatingEnd = true;
         // Destroying the object also stops a second trigger entry from restarting it; with
-        // destroyOnEnd off, currentIndex is past the end and a restart would index out of range.
+        // destroyOnEnd off, a restart shows the lines again from the first.
         if (destroyOnEnd) Destroy(this.gameObject);
     }
     private void OnTriggerEnter2D(Collider2D collision)

@@ -79,6 +79,8 @@ public class endGameCutscene : MonoBehaviour
     /// </summary>
     public void startCutscene()
     {
+        // Each run starts from the first line.
+        currentIndex = 0;
         GameManager.ChangeState.Invoke(true);
         cutsceneCanvas.SetActive(true);
         if (CutsceneMonologueBlack[currentIndex])
@@ -102,6 +104,13 @@ public class endGameCutscene : MonoBehaviour
         else
         {
             active = true;
+        }
+        // An audio first line plays and locks input for five seconds, as in proceed.
+        if(PlayAudio.Count > 0 && PlayAudio[0]){
+            audioSource.Play();
+            active = false;
+            StartCoroutine(PlayAfterTime(5));
+            UIText.text = "Listen";
         }
     }
 

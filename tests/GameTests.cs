@@ -136,16 +136,24 @@ public class GameTests
     }
 
     [Fact]
-    public void WalkingIntoTheDoorwayStartsItsCutsceneWhoseShortAnxietyListAddsNothingLater()
+    public void WalkingIntoTheDoorwayStartsItsCutsceneWhoseFirstLineCountsAndWhichReplaysWhenKept()
     {
         Room();
+        var doorway = Get<cutsceneScript>("Doorway");
+        (doorway.PlayAudio[0], doorway.anxietyToAdd[0]) = (true, 5);
+        typeof(cutsceneScript).GetField("destroyOnEnd", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(doorway, false);
         Walk("Vertical", 1, 0.7f);
         Assert.Equal("The music gets louder.", Text("BlackText"));
-        Run("press x", "press x");
+        Assert.Equal(("Listen", 5), (Text("UIText"), EventAnxiety));
+        Assert.True(Get<AudioSource>("CutsceneCanvas").isPlaying);
+        Run("press x", "wait 5", "press x", "press x");
         Assert.Equal("No one is looking.", Text("WhiteText"));
-        Assert.Equal(10, EventAnxiety);
+        Assert.Equal(15, EventAnxiety);
         Run("press x");
         Assert.False(Shown("CutsceneCanvas"));
+        Walk("Vertical", -1, 0.5f);
+        Walk("Vertical", 1, 0.5f);
+        Assert.Equal(("The music gets louder.", 20), (Text("BlackText"), EventAnxiety));
     }
 
     [Fact]
@@ -183,6 +191,10 @@ public class GameTests
         Run("wait 1");
         Assert.Equal((1, 100f), (SceneManager.loadedScene, manager.getAnxietyLevel()));
         Run("wait 1.1");
+        Assert.Equal(0, SceneManager.loadedScene);
+        Room();
+        Manager.addOtherAnxiety(100);
+        Run("wait 0.04");
         Assert.Equal(4, SceneManager.loadedScene);
         Run("wait 0.02", "press x", "press x", "wait 0.04");
         Assert.Equal(0, SceneManager.loadedScene);
