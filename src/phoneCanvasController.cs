@@ -49,8 +49,8 @@ public class phoneCanvasController : MonoBehaviour
     {
         if(!messageWritten)
         {
-            Vector3 mousePoition = Input.mousePosition;
-            float distanceYes = Vector3.Distance(writeYes.gameObject.transform.position, mousePoition);
+            Vector3 mousePosition = Input.mousePosition;
+            float distanceYes = Vector3.Distance(writeYes.gameObject.transform.position, mousePosition);
             distance = distanceYes;
             // Anxiety falls by 1 per 10 screen pixels: with anxietyFromYes 30, a cursor 100 px
             // away gives 20, and 300 px or more gives 0.
@@ -58,10 +58,10 @@ public class phoneCanvasController : MonoBehaviour
             _aMan.setAnxietyFromMouseLocation(Anxiety);
         } else if (!messageSent)
             {
-            Vector3 mousePoition = Input.mousePosition;
-            float distanceYes = Vector3.Distance(send.gameObject.transform.position, mousePoition);
-            distance = distanceYes;
-            var Anxiety = (int)Mathf.Clamp(anxietyFromSend - (distanceYes / 10), 0, anxietyFromSend);
+            Vector3 mousePosition = Input.mousePosition;
+            float distanceSend = Vector3.Distance(send.gameObject.transform.position, mousePosition);
+            distance = distanceSend;
+            var Anxiety = (int)Mathf.Clamp(anxietyFromSend - (distanceSend / 10), 0, anxietyFromSend);
             _aMan.setAnxietyFromMouseLocation(Anxiety);
         } else
         {
