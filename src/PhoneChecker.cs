@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class PhoneChecker : MonoBehaviour
 {
-    private data persistantData;
+    private data persistentData;
     private cutsceneScript cut;
     // Start is called before the first frame update
     void Start()
     {
         cut = GetComponent<cutsceneScript>();
-        persistantData = GameObject.FindGameObjectWithTag("data").GetComponent<data>();
+        persistentData = GameObject.FindGameObjectWithTag("data").GetComponent<data>();
     }
 
     // Update is called once per frame
