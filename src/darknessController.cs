@@ -31,7 +31,7 @@ public class darknessController : MonoBehaviour
         screenWidth = Screen.currentResolution.width;
         // Angle of the screen diagonal from the horizontal, e.g. 1920x1080 gives about 29.4
         // degrees, so panel rotation follows the aspect ratio.
-        float rad = Mathf.Atan((float)screenHeight / (float)screenWidth);
+        float rad = Mathf.Atan((float)screenHeight / screenWidth);
         float angle = 180f / Mathf.PI * rad;
         switch (_darknessID)
         {
